@@ -158,7 +158,7 @@ public class HowManyEnemyCursorAppears : MonoBehaviour {
 		}
 		else if(PlayerPrefs.GetInt("WhichLevel")==8)  /// NINTH LEVEL
 		{
-			print ("8th Level");
+			print ("9th Level");
 			for(int i=0;i<Eneimes.Length;i++)
 			{
 				if(Eneimes[i].gameObject.name=="Theif3" || Eneimes[i].gameObject.name=="Theif4"|| Eneimes[i].gameObject.name=="Theif5" || Eneimes[i].gameObject.name=="Theif21" || Eneimes[i].gameObject.name=="Theif22" || Eneimes[i].gameObject.name=="Theif23" || Eneimes[i].gameObject.name=="Theif16" || 
@@ -176,7 +176,7 @@ public class HowManyEnemyCursorAppears : MonoBehaviour {
 		}
 		else if(PlayerPrefs.GetInt("WhichLevel")==9)  /// TENTH LEVEL
 		{
-			print ("8th Level");
+			print ("10th Level");
 			// On this level nothing is destroyed and every array entry is counted, so the count
 			// equals Eneimes.Length.
 			for(int i=0;i<Eneimes.Length;i++)

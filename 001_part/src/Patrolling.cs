@@ -176,8 +176,7 @@ public class Patrolling : MonoBehaviour
 				} 
 		Destroy(CatchHimText);
 	
-		// Unlike Update, this checks the second child for the civilian name.
-		if (transform.GetChild (1).name != "Civilian") {
+		if (transform.GetChild (0).name != "Civilian") {
 			AnimationScript.GetComponentInChildren<Animation> ().Play ("HittingByGoatAnimatino1");
 		} else {
 			AnimationScript.GetComponentInChildren<Animation> ().Play ("HitByGoatAnimation");
