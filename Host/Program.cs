@@ -85,11 +85,12 @@ public static class Program
 	static void Look()
 	{
 		Console.WriteLine("in " + Application.loadedLevelName + ":");
-		foreach (GameObject shown in Player.Objects.Where(o => o.activeInHierarchy && o.GetComponents<Component>().Length > 1))
+		foreach (GameObject shown in Player.Objects.Where(o => o.activeInHierarchy))
 		{
+			string[] parts = shown.GetComponents<Component>().Skip(1).Select(c => c.GetType().Name).ToArray();
+			if (parts.Length == 0) continue;
 			Vector3 forward = shown.transform.forward;
-			string line = string.Format("  {0} [{1}] at {2} heading {3:0}", shown.name,
-				string.Join(", ", shown.GetComponents<Component>().Skip(1).Select(c => c.GetType().Name)),
+			string line = string.Format("  {0} [{1}] at {2} heading {3:0}", shown.name, string.Join(", ", parts),
 				shown.transform.position, Math.Atan2(forward.x, forward.z) * 180 / Math.PI);
 			GUIText text = shown.GetComponent<GUIText>();
 			if (text != null) line += " text \"" + text.text + "\"";
