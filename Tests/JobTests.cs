@@ -170,6 +170,8 @@ public class JobTests
 		Run("wait 0.6");
 		Assert.True(thief == null);
 		Assert.Equal(1, PlayerPrefs.GetInt("WhichLevel"));
+		// A thief whose only child is its model still counts its takedown.
+		Get("Theif2CatchHim").transform.parent = null;
 		Run("enter Theif2 head1_neck1", "wait 1.5");
 		Assert.Equal(2, PlayerPrefs.GetInt("WhichLevel"));
 		Assert.InRange(Get("Fade").GetComponent<GUITexture>().color.a, 0.1f, 0.9f);

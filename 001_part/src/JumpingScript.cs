@@ -35,9 +35,9 @@ public class JumpingScript : MonoBehaviour {
 			print ("INS");
 		}
 		if(Down) {
-			// Runs every frame while Down is set, so several delayed resets may queue before the
-			// first clears Down.
+			// One delayed reset a jump: Down is cleared as soon as it is queued.
 			Invoke("FalseUpAndDown", 0.30f);
+			Down = false;
 		}
 	}
 	

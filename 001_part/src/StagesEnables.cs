@@ -72,7 +72,7 @@ public class StagesEnables : MonoBehaviour
 
         // A stage counts as locked when its current texture is LookTexture. Update indexes stages
         // 0 to 5, so StagesObjects needs at least six entries, each with a GUITexture.
-        if (Input.GetMouseButton(0) && StagesObjects[0].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[0].GetComponent<GUITexture>().texture != LookTexture)
+        if (Input.GetMouseButtonDown(0) && StagesObjects[0].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[0].GetComponent<GUITexture>().texture != LookTexture)
 		{
 			
                 if (Loading != null)
