@@ -48,9 +48,9 @@ public class JumpingScript : MonoBehaviour {
 	
 	void FalseUpAndDown() {
 		Temp.y = yPos;
-		Vector3 someVec = gameObject.transform.position;
-		someVec.y = yPos;
-		gameObject.transform.position = someVec;
+		Vector3 position = gameObject.transform.position;
+		position.y = yPos;
+		gameObject.transform.position = position;
 		Up = false;
 		Down = false;
 		jump = false;

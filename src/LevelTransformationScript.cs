@@ -62,9 +62,8 @@ public class LevelTransformationScript : MonoBehaviour {
 		{
 			TempGoat1.SetActive(true);                                                     //Activation of Temp Goat in MENU
 			MenuGUI.SetActive(true);
-			Vector3 TempGoatPosition=new Vector3(254.08f,0.9f,253.37f);                    //Location of Goat When Clicked at MENU  (Temp Goat)
-			Goat.transform.gameObject.SetActive(false);
-			GoatCamera.transform.gameObject.SetActive(false);
+			Goat.SetActive(false);
+			GoatCamera.SetActive(false);
 			TempCamera.SetActive(true);                                                    
 			// Keeps "Menu" at 0, so a reload of this scene returns to the menu until some other
 			// code sets a different value.

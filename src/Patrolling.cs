@@ -201,7 +201,7 @@ public class Patrolling : MonoBehaviour
 			HowMuchEnemyKilled++;
 			if(HowMuchEnemyKilled>=1){
 				PlayerPrefs.SetInt("WhichLevel",1);
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}
@@ -211,7 +211,7 @@ public class Patrolling : MonoBehaviour
 			HowMuchEnemyKilled++;
 			if(HowMuchEnemyKilled>=2){
 				PlayerPrefs.SetInt("WhichLevel",2);	
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}
@@ -220,7 +220,7 @@ public class Patrolling : MonoBehaviour
 			HowMuchEnemyKilled++;
 			if(HowMuchEnemyKilled>=6){
 				PlayerPrefs.SetInt("WhichLevel",3);	
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}
@@ -230,7 +230,7 @@ public class Patrolling : MonoBehaviour
 			HowMuchEnemyKilled++;
 			if(HowMuchEnemyKilled>=8){
 				PlayerPrefs.SetInt("WhichLevel",4);
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}
@@ -239,7 +239,7 @@ public class Patrolling : MonoBehaviour
 			HowMuchEnemyKilled++;
 			if(HowMuchEnemyKilled>=10){
 				PlayerPrefs.SetInt("WhichLevel",5);
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}
@@ -249,7 +249,7 @@ public class Patrolling : MonoBehaviour
 			HowMuchEnemyKilled++;
 			if(HowMuchEnemyKilled>=12){
 				PlayerPrefs.SetInt("WhichLevel",6);
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}
@@ -259,7 +259,7 @@ public class Patrolling : MonoBehaviour
 			HowMuchEnemyKilled++;
 			if(HowMuchEnemyKilled>=14){
 				PlayerPrefs.SetInt("WhichLevel",7);
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}
@@ -270,7 +270,7 @@ public class Patrolling : MonoBehaviour
 			if(HowMuchEnemyKilled>=15){
 				PlayerPrefs.SetInt("WhichLevel",8);
 				
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}
@@ -281,7 +281,7 @@ public class Patrolling : MonoBehaviour
 			if(HowMuchEnemyKilled>=18){
 				PlayerPrefs.SetInt("WhichLevel",9);
 				
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}
@@ -292,7 +292,7 @@ public class Patrolling : MonoBehaviour
 			if(HowMuchEnemyKilled>=22){
 				// Level 9 stores 9 again, so it is the last level.
 				PlayerPrefs.SetInt("WhichLevel",9);
-				ThidPersonExampleController.Instance.gameObject.gameObject.GetComponent<FadeScript1>().enabled=true;
+				ThidPersonExampleController.Instance.gameObject.GetComponent<FadeScript1>().enabled=true;
 				
 			}
 		}

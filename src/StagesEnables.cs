@@ -142,9 +142,9 @@ public class StagesEnables : MonoBehaviour
 
 	void ChaneOpacity(Transform Obj)
 	{
-		Color color = Obj.GetComponent<GUITexture>().guiTexture.color;
+		Color color = Obj.GetComponent<GUITexture>().color;
 		// An alpha of 0.4 dims the pressed button.
 		color.a = 0.4f;
-		Obj.GetComponent<GUITexture>().guiTexture.color = color;
+		Obj.GetComponent<GUITexture>().color = color;
 	}
 }
