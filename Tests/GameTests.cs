@@ -7,8 +7,8 @@ using Xunit;
 // The tests share the engine's and the scripts' statics, so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each job of the game, played through the Host's own scenes, frames and commands.</summary>
-public class JobTests
+/// <summary>What the game does, played through the Host's own scenes, frames and commands.</summary>
+public class GameTests
 {
 	[Fact]
 	public void Start_StartsAdsAndOpensLevelInMenuMode()
